@@ -1,11 +1,11 @@
-# Builds LSMailer2, mails through stubs/smtp.py, checks what arrived.
 set -e
 apt-get update && apt-get install -y mono-runtime libmono-system4.0-cil python3-aiosmtpd
 dotnet build src/LSMailer2/LSMailer2
 export XDG_CONFIG_HOME=$(mktemp -d) SMTP_HOST=localhost
+exe=src/LSMailer2/LSMailer2/bin/Debug/net48/LSMailer2.exe
+mono $exe x y && echo FAIL: exit 0 with no server && exit 1
 /usr/bin/python3 -u stubs/smtp.py > $XDG_CONFIG_HOME/log &
 sleep 5
-exe=src/LSMailer2/LSMailer2/bin/Debug/net48/LSMailer2.exe
 mono $exe "A subject" "A body" to@mailer.example
 mono $exe Two "Second body" ""
 kill $!

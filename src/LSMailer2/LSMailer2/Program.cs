@@ -38,7 +38,7 @@ namespace LSMailer2
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
     }
