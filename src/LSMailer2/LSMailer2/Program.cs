@@ -36,7 +36,7 @@ namespace LSMailer2
 
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
